@@ -19,6 +19,7 @@ namespace selroZo
         /// </summary>
         const string sBeta = "NO";
         const string sBetaDate = "2018/12/12";
+        public static string Demo = constant.DEMO;
         public static string sNow = "";
         public static DateTime Now;
         public static DateTime LastDemoDelete = new DateTime(1998, 4, 30);
