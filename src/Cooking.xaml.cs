@@ -1014,9 +1014,6 @@ namespace selroZo
             string[] ReheatSign = new string[12];
             string[] Comments = new string[12];
 
-            // cr is a single record reused for every row. A field is assigned only when its step
-            // is complete for the current row.
-            CookRecord cr = new CookRecord();
             CookRecord[] cs = new CookRecord[12];
             for (int x = 0; x < cs.Length; x++)
             {
@@ -1041,6 +1038,9 @@ namespace selroZo
             for (int idx = 0; idx < cs.Length; idx++)
             {
                 bool bFood = false;
+                // Each row gets its own log record. A field is assigned only when its step is
+                // complete for this row.
+                CookRecord cr = new CookRecord();
 
                 // A row with no food is stored as entirely empty, so any times or temperatures
                 // entered without a food are dropped from the saved state.

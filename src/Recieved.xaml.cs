@@ -1064,9 +1064,13 @@ namespace selroZo
                 }
             }
 
-            // If at least one row was logged, the screen is reloaded from the status. The warning
-            // appears only when nothing was logged and the call came from Record. A save that logs
-            // some rows but leaves others incomplete shows no message.
+            // The status is written on every call, whether or not a row was logged, so unfinished
+            // rows are kept between sessions.
+            Utility.WriteFRStatus(FRs);
+
+            // If at least one row was logged, the screen is reloaded from the status just written.
+            // The warning appears only when nothing was logged and the call came from Record. A
+            // save that logs some rows but leaves others incomplete shows no message.
             if (bSaved)
             {
                 LoadScreen();
@@ -1078,9 +1082,6 @@ namespace selroZo
                     MessageBox.Show("Not all required fields were entered.");
                 }
             }
-            // The status is written on every call, whether or not a row was logged, so unfinished
-            // rows are kept between sessions.
-            Utility.WriteFRStatus(FRs);
         }
     }
 }
