@@ -218,8 +218,7 @@ namespace selroZo
                     while (sr.Peek() > -1 && i < log.Length)
                     {
                         rec = ParseFFString(sr.ReadLine());
-                        dt = DateTime.Parse(rec.Time);
-                        if (dt >= dtStart && dt <= dtEnd)
+                        if (DateTime.TryParse(rec.Time, out dt) && dt >= dtStart && dt <= dtEnd)
                             log[i++] = rec;
                     }
                     sr.Close();
@@ -425,8 +424,7 @@ namespace selroZo
                     while (sr.Peek() > -1 && i < log.Length)
                     {
                         rec = ParseHHString(sr.ReadLine());
-                        dt = DateTime.Parse(rec.TimeLog);
-                        if (dt >= dtStart && dt <= dtEnd)
+                        if (DateTime.TryParse(rec.TimeLog, out dt) && dt >= dtStart && dt <= dtEnd)
                             log[i++] = rec;
                     }
                     sr.Close();
@@ -453,8 +451,7 @@ namespace selroZo
                         if (sRec.Contains("<HotFood/>"))
                         {
                             rec = ParseHHString(sRec);
-                            dt = DateTime.Parse(rec.TimeLog);
-                            if (dt.Year.ToString() == sYear)
+                            if (DateTime.TryParse(rec.TimeLog, out dt) && dt.Year.ToString() == sYear)
                                 if (dt.Month.ToString() == sMonth)
                                     if (dt.Day.ToString() == sDay)
                                         log[i++] = rec;
@@ -694,8 +691,7 @@ namespace selroZo
                     while (sr.Peek() > -1 && i < log.Length)
                     {
                         rec = ParseFRString(sr.ReadLine());
-                        dt = DateTime.Parse(rec.Date);
-                        if (dt >= dtStart && dt <= dtEnd)
+                        if (DateTime.TryParse(rec.Date, out dt) && dt >= dtStart && dt <= dtEnd)
                             log[i++] = rec;
                     }
                     sr.Close();
@@ -922,8 +918,7 @@ namespace selroZo
                     while (sr.Peek() > -1 && i < log.Length)
                     {
                         rec = ParseDFString(sr.ReadLine());
-                        dt = DateTime.Parse(rec.Date);
-                        if (dt >= dtStart && dt <= dtEnd)
+                        if (DateTime.TryParse(rec.Date, out dt) && dt >= dtStart && dt <= dtEnd)
                             log[i++] = rec;
                     }
                     sr.Close();
@@ -1152,8 +1147,7 @@ namespace selroZo
                     while (sr.Peek() > -1 && i < log.Length)
                     {
                         rec = ParseCookString(sr.ReadLine());
-                        dt = DateTime.Parse(rec.Date);
-                        if (dt >= dtStart && dt <= dtEnd)
+                        if (DateTime.TryParse(rec.Date, out dt) && dt >= dtStart && dt <= dtEnd)
                             log[i++] = rec;
                     }
                     sr.Close();

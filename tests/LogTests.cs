@@ -25,6 +25,8 @@ namespace selroZo.Tests
         [Fact]
         public void HotHoldTrayLogIsReadBackInsideTheRangeAndToday()
         {
+            // The writer allows an empty log time; the readers pass over such a line.
+            Utility.WriteHHLog(new FoodLog { Food = "No Time", TimeIn = now.ToString(), TimeLog = "" });
             Utility.WriteHHLog(new FoodLog { Food = "Old Soup", TimeIn = now.AddDays(-2).ToString(), TimeLog = now.AddDays(-2).ToString(), Temp = "68", Initial = "CD" });
             Utility.WriteHHLog(new FoodLog { Food = "Soup", TimeIn = now.AddMinutes(-30).ToString(), TimeLog = now.ToString(), Temp = "70", Comments = "New Tray", Initial = "AB" });
 
@@ -43,6 +45,7 @@ namespace selroZo.Tests
         [Fact]
         public void FridgeCheckIsLoggedAndReadBackInItsRange()
         {
+            Utility.WriteFFLog(new FridgeLog { Desc = "Freezer 2", Time = "" });
             Utility.WriteFFLog(new FridgeLog { Desc = "Freezer 1", Time = now.ToString(), LastTime = "", Temp = "-18", LastTemp = "-19", Comments = "Door Left Open", Initial = "AB" });
 
             FridgeLog[] log = new FridgeLog[5];
@@ -57,6 +60,7 @@ namespace selroZo.Tests
         [Fact]
         public void RecievedGoodsAreLoggedAndTheDemoStatusKeepsThreeRows()
         {
+            Utility.WriteFRLog(new FoodRecieved { Date = "", Food = "No Date" });
             Utility.WriteFRLog(new FoodRecieved { Date = now.ToString(), Food = "Roast Beef", Batch = "B7", Supplied = "Supplier 1", UseBy = "20/12/2026", Temp = "4", Vehicle = "OK", Comments = "Satisfactory", Initial = "AB" });
             FoodRecieved[] log = new FoodRecieved[5];
             Utility.ReadFRLogs(log, now.AddMinutes(-1), now.AddMinutes(1));
@@ -79,6 +83,7 @@ namespace selroZo.Tests
         [Fact]
         public void DeliveryIsLoggedAndItsStatusReadBack()
         {
+            Utility.WriteDFLog(new FoodDelivery { Date = "", Food = "No Date" });
             Utility.WriteDFLog(new FoodDelivery { Date = now.ToString(), Food = "Cooked Turkey", Batch = "T1", Customer = "Cafe", UseBy = "18/12/2026", Temp = "3", Separation = "Yes", Comments = "", Initial = "AB" });
             FoodDelivery[] log = new FoodDelivery[5];
             Utility.ReadDFLogs(log, now.AddMinutes(-1), now.AddMinutes(1));
@@ -97,6 +102,7 @@ namespace selroZo.Tests
         [Fact]
         public void CookingStepsAreLoggedAndTheStatusReadBack()
         {
+            Utility.WriteCookingLog(new CookRecord { Date = "", Food = "No Date" });
             Utility.WriteCookingLog(new CookRecord { Date = now.ToString(), Food = "Turkey", CoolTime = "14:00", CoolSign = "AB", Comments = "Covered" });
             CookRecord[] log = new CookRecord[5];
             Utility.ReadCookLogs(log, now.AddMinutes(-1), now.AddMinutes(1));
