@@ -65,7 +65,10 @@ namespace selroZo
                                 fs.Close();
                             }
                             if (!Directory.Exists(ezpPath))
+                            {
                                 MessageBox.Show("Error: did not find database at:\n" + ezpPath, "Alert", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                                return false;
+                            }
                         }
                         catch (Exception e)
                         {
