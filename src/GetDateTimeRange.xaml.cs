@@ -11,10 +11,16 @@ namespace selroZo
 	{
 		/// <summary>
 		/// Widens the picked days to whole days, so a one-day range from 00:00:00 to 23:59:59 still
-		/// takes in every record logged on that day.
+		/// takes in every record logged on that day. Both days must be picked, the start not after
+		/// the end.
 		/// </summary>
 		private void OK_button_Click(object sender, RoutedEventArgs e)
 		{
+			if (!Start_Date.SelectedDate.HasValue || !End_Date.SelectedDate.HasValue || Start_Date.SelectedDate.Value.Date > End_Date.SelectedDate.Value.Date)
+			{
+				MessageBox.Show("Select a start day and an end day that is not before it");
+				return;
+			}
 			DateTime dt = End_Date.SelectedDate.Value;
 			End_Date.SelectedDate = new DateTime(dt.Year, dt.Month, dt.Day, 23, 59, 59);
 			dt = Start_Date.SelectedDate.Value;
@@ -30,8 +36,7 @@ namespace selroZo
 		}
 
 		/// <summary>
-		/// Both calendars stop at today, so no future date can be picked, and both start on today
-		/// so that OK always has a SelectedDate to read.
+		/// Both calendars stop at today, so no future date can be picked, and both start on today.
 		/// </summary>
 		public GetDateTimeRange()
 		{

@@ -288,9 +288,8 @@ namespace selroZo
             if (bDialog.HasValue && bDialog.Value == true)
             {
                 Reports r = new Reports();
-                // The casts require both dates to be picked when the dialog returns true; a null
-                // SelectedDate throws here. Each picked date carries a midnight time, so the end
-                // day itself is not covered past 00:00.
+                // The dialog returns true only with both dates picked, the start at 00:00:00 and
+                // the end at 23:59:59, so the end day itself is covered.
                 r.s = (DateTime)gdtr.Start_Date.SelectedDate;
                 r.e = (DateTime)gdtr.End_Date.SelectedDate;
                 r.ShowReport();
