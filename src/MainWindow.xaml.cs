@@ -469,10 +469,10 @@ namespace selroZo
                             continue;
                         }
                     }
-                    if (HHTempReminder > 0)
+                    if (HHTempReminder > 0 && (sTimeIn != "" || sTimeLog != ""))
                     {
                         // When no temperature check has been logged yet, the tray's age is
-                        // measured from the time it went in.
+                        // measured from the time it went in. A tray with neither time is not timed.
                         if (sTimeLog == "")
                             math = DateTime.Now - DateTime.Parse(f[i].TimeIn);
                         else
@@ -635,16 +635,16 @@ namespace selroZo
             {
                 // LastWarningCount counts down once per FillMessage call, and that includes the
                 // calls made after each dialog closes, not only the one-minute ticks. It starts at
-                // 1, so the first pop-up can appear on the second call. After a pop-up it is set
-                // to 5, so the next one needs six more calls (5 down to -1). The count keeps
-                // dropping while there is no warning, so the next warning that does appear pops up
-                // at once.
+                // 1, so the first pop-up can appear on the second call. It is set to 5 before a
+                // pop-up shows, so the ticks while it is open don't open another at once, and the
+                // next one needs six more calls (5 down to -1). The count keeps dropping while
+                // there is no warning, so the next warning that does appear pops up at once.
                 if (--LastWarningCount < 0)
                 {
                     if (OutWarn | FFWarn | TempWarn)
                     {
-                        MessageBox.Show("Reminder Wanrning\r\n\r\n" + sWarn);
                         LastWarningCount = 5;//This number controls how often
+                        MessageBox.Show("Reminder Wanrning\r\n\r\n" + sWarn);
                     }
                 }
             }
