@@ -772,9 +772,9 @@ namespace selroZo
                 else
                 {
                     FoodLogs[i].Food = Food[i];
-                    // TimeIn is replaced only when both date and time are filled in. Otherwise the
-                    // earlier stored value stays.
-                    if (Date[i] != "" && Time[i] != "")
+                    // TimeIn is replaced only when both date and time are filled in and read as a
+                    // date and time. Otherwise the earlier stored value stays.
+                    if (Date[i] != "" && Time[i] != "" && DateTime.TryParse(Date[i] + " " + Time[i], out result))
                     {
                         FoodLogs[i].TimeIn = Date[i] + " " + Time[i];
                     }
