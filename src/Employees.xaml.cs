@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -8,6 +9,9 @@ namespace selroZo
     /// </summary>
     public partial class Employees : Window
     {
+        // The array index of each list row, since FillList skips some entries.
+        private List<int> Rows = new List<int>();
+
         public Employees()
         {
             InitializeComponent();
@@ -70,9 +74,9 @@ namespace selroZo
 
         private void bt_Edit_Click(object sender, RoutedEventArgs e)
         {
-            int SelectedIndex = employeeview.SelectedIndex;
+            int SelectedIndex = employeeview.SelectedIndex >= 0 ? Rows[employeeview.SelectedIndex] : -1;
 
-            // The list row index is used directly as the index into the MainWindow arrays.
+            // The list row is mapped through Rows to its index into the MainWindow arrays.
             if (SelectedIndex >= 0 && SelectedIndex < MainWindow.UserNames.Length)
             {
                 EmployeeRec Rec = new EmployeeRec();
@@ -103,17 +107,22 @@ namespace selroZo
 
         private void FillList()
         {
+            Rows.Clear();
             for (int Count = 0; Count < MainWindow.UserNames.Length; Count++)
             {
                 // Status is range-checked before it indexes StatusNames; entries with an empty
-                // name or a status outside 0 to 5, such as 6, are not shown.
+                // name or a status outside 0 to 5, such as 6, are not shown. A level outside 0 to
+                // 7, such as -1 when none was chosen, shows blank.
                 if (MainWindow.UserNames[Count] != "" && MainWindow.Status[Count] >= 0 && MainWindow.Status[Count] < 6)
+                {
+                    Rows.Add(Count);
                     employeeview.Items.Add(new ListViewData(
                         MainWindow.UserNames[Count],
-                        MainWindow.LevelNames[MainWindow.Level[Count]],
+                        MainWindow.Level[Count] >= 0 && MainWindow.Level[Count] < 8 ? MainWindow.LevelNames[MainWindow.Level[Count]] : "",
                         MainWindow.InOut[Count] ? "In" : "Out",
                         MainWindow.StatusNames[MainWindow.Status[Count]],
                         MainWindow.ID[Count].ToString()));
+                }
             }
            }
     }
