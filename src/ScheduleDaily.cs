@@ -912,17 +912,10 @@ namespace selroZo
             //Initial
             for (int i = 0; i < ScheduleDaily.Length; i++)
             {
-                // When a user is signed in, every row's initials box shows that user, even on rows
-                // that were signed by someone else. The stored initials are shown only when no
-                // user is signed in.
-                if (MainWindow.UserIn)
-                {
-                    sSelections[i] = MainWindow.UserNames[MainWindow.UserIDX];
-                }
-                else
-                {
-                    sSelections[i] = ScheduleDaily[i].Initial;
-                }
+                // Each row shows its stored initials, also while a user is signed in, since a save
+                // stamps and logs every row with a task and initials and writes back what the
+                // screen shows. A signed-in user signs a row by choosing their name.
+                sSelections[i] = ScheduleDaily[i].Initial;
             }
 
             SelectInitialsSelections(sSelections);

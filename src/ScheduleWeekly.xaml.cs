@@ -884,17 +884,12 @@ namespace selroZo
                 strs[i] = strTaskRecord[i].Comment;
             SelectCommentsSelections(strs);
 
-            // While a user is logged in, every row's initials show that user, including rows that
-            // someone else already signed. Disabled rows still show that user, but the stored
-            // initials remain. On the next save, though, rows that are already finished are saved
-            // with what the screen shows, so the stored initials on those rows change to the
-            // logged-in user as well.
+            // Each row shows its stored initials, also while a user is logged in, since a save
+            // stamps and logs every row with a task and initials and writes back what the screen
+            // shows. A logged-in user signs a row by choosing their name, the only one offered.
             for (int i = 0; i < strTaskRecord.Length; i++)
             {
-                if (MainWindow.UserIn)
-                    strs[i] = MainWindow.UserNames[MainWindow.UserIDX];
-                else
-                    strs[i] = strTaskRecord[i].Initial;
+                strs[i] = strTaskRecord[i].Initial;
             }
             SelectInitialsSelections(strs);
 
