@@ -29,9 +29,9 @@ namespace selroZo
             NetTime_checkBox.IsChecked = MainWindow.UseNetTime;
             Reminder_checkBox.IsChecked = MainWindow.ReminderWindow;
       
-            SOD_CB.Text = MainWindow.SOD.ToString ("HH:mm");
-            EOD_CB.Text = MainWindow.EOD.ToString ("HH:mm");
-            HR_CB.Text = MainWindow.HR.ToString("HH:mm");
+            SOD_CB.Text = MainWindow.SOD.ToString ("HH:mm", CultureInfo.InvariantCulture);
+            EOD_CB.Text = MainWindow.EOD.ToString ("HH:mm", CultureInfo.InvariantCulture);
+            HR_CB.Text = MainWindow.HR.ToString("HH:mm", CultureInfo.InvariantCulture);
 
             // Display the last DOW of temperatures required
 
@@ -60,11 +60,16 @@ namespace selroZo
         private void OK_button_Click (object sender, RoutedEventArgs e)
         {
 
-            // Int32.Parse throws on empty or non-numeric text, which leaves the dialog open with
-            // nothing saved.
-            MainWindow.HHTempReminder = Int32.Parse (HHTempReminder_text.Text);         // Food Warmer min temperature to start reminding
-            MainWindow.HHOutReminder = Int32.Parse (HHOutReminder_text.Text);           // Food Warmer max time food can be out without temperature reminder
-            MainWindow.FFTempReminder = Int32.Parse (FFReminder_text.Text);             // Fridge min temperature to start reminding
+            // Empty or non-numeric reminder text leaves the dialog open with nothing saved.
+            int iHH, iOut, iFF;
+            if (!Int32.TryParse (HHTempReminder_text.Text, out iHH) || !Int32.TryParse (HHOutReminder_text.Text, out iOut) || !Int32.TryParse (FFReminder_text.Text, out iFF))
+            {
+                MessageBox.Show ("Enter a whole number for each reminder");
+                return;
+            }
+            MainWindow.HHTempReminder = iHH;                                            // Food Warmer min temperature to start reminding
+            MainWindow.HHOutReminder = iOut;                                            // Food Warmer max time food can be out without temperature reminder
+            MainWindow.FFTempReminder = iFF;                                            // Fridge min temperature to start reminding
 
             int cnt = SOD_CB.Text.IndexOf (":");                                        // Start of day
             // The hour is everything before the colon and the minute is the two characters after
@@ -110,7 +115,7 @@ namespace selroZo
             int eH = 23;                                    // EOD max 
 
             // Only the date is taken from now; the items are formatted as HH:mm, so the day chosen
-            // never shows up in the list.
+            // never shows up in the list. The invariant culture keeps the colon that OK looks for.
             DateTime now = DateTime.Now;
             DateTime sDT = new DateTime (now.Year, now.Month, now.Day, sH, 0, 0);
             DateTime eDT = new DateTime (now.Year, now.Month, now.Day, eH, 0, 0);
@@ -120,11 +125,11 @@ namespace selroZo
             do
             {
 
-                SOD_CB.Items.Add(sDT.ToString("HH:mm"));
+                SOD_CB.Items.Add(sDT.ToString("HH:mm", CultureInfo.InvariantCulture));
 
-                EOD_CB.Items.Add(sDT.ToString("HH:mm"));
+                EOD_CB.Items.Add(sDT.ToString("HH:mm", CultureInfo.InvariantCulture));
 
-                HR_CB.Items.Add(sDT.ToString("HH:mm"));
+                HR_CB.Items.Add(sDT.ToString("HH:mm", CultureInfo.InvariantCulture));
 
                 sDT = sDT.AddMinutes(30);
 
