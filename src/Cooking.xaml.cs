@@ -54,9 +54,9 @@ namespace selroZo
         }
 
         /// <summary>
-        /// This empties the drop-down choice lists of the combo boxes and the text of the
-        /// temperature boxes. The date pickers are left as they are. The lists are not refilled
-        /// here; they are filled again only by the Load and Init methods.
+        /// This empties the drop-down choice lists of the combo boxes, which blanks their rows, and
+        /// the text of the temperature boxes. The date pickers are left as they are. The lists are
+        /// then filled again by the Load and Init methods.
         /// </summary>
         private void Clear_Click(object sender, RoutedEventArgs e)
         {
@@ -69,6 +69,13 @@ namespace selroZo
             ClearReheatTemp();
             ClearReheatSign();
             ClearComments();
+            LoadFood();
+            InitCookTimes();
+            LoadCookSign();
+            InitCoolTimes();
+            LoadCoolSign();
+            LoadReheatSign();
+            LoadComments();
         }
 
         /// <summary>

@@ -48,8 +48,9 @@ namespace selroZo
         }
 
         /// <summary>
-        /// This empties the pick lists of every list-backed column except initials contents and
-        /// clears use-by and temperature text. Batch text is left as it is.
+        /// This empties the pick lists of every list-backed column, which blanks their rows, and
+        /// clears use-by and temperature text, then fills the pick lists again. Batch text is left
+        /// as it is.
         /// </summary>
         private void Clear_Click(object sender, RoutedEventArgs e)
         {
@@ -60,6 +61,11 @@ namespace selroZo
             ClearComments();
             ClearDeliveryFood();
             ClearSeparation();
+            LoadDeliveryFood();
+            LoadComments();
+            LoadSeparation();
+            LoadCustomers();
+            LoadInitials();
         }
 
         // Batch

@@ -45,8 +45,7 @@ namespace selroZo
         //--------------------------------------------------------
         private void Clear_Click(object sender, RoutedEventArgs e)
         {
-            // The pick lists are emptied here, not just the selections. The items stay gone until
-            // each list is loaded again, for example by editing it or reopening the window.
+            // The pick lists are emptied, which blanks their rows, and then loaded again.
             ClearSupplied();
             ClearInitials();
             ClearComments();
@@ -55,6 +54,11 @@ namespace selroZo
             ClearBatch();
             ClearUseBy();
             ClearTemp();
+            LoadRecievedFood();
+            LoadComments();
+            LoadVehicle();
+            LoadSupplied();
+            LoadInitials();
         }
 
         //--------------------------------------------------------
