@@ -465,8 +465,9 @@ namespace selroZo
 
                 sw.Close();
 
-                // The empty first item has already been added above, so after this call the list
-                // starts with two empty items.
+                // The empty first item has already been added above, so the lists are cleared
+                // before the file just written is loaded.
+                ClearDescriptions();
                 LoadDescriptions();
             }
         }

@@ -307,10 +307,10 @@ namespace selroZo
                 string[] sSelections = new string[28];
 
                 GetCommentsSelections(sSelections);
-                // This clears only the Text of each box, not its Items. LoadComments then appends
-                // to the existing lists, so every edit adds another copy of each entry, including
-                // the leading empty one.
+                // ClearComments clears only the Text of each box, so the Items are cleared here
+                // before LoadComments fills the lists again.
                 ClearComments();
+                for (int i = 1; i <= 28; i++) ((ComboBox)FindName("CB" + i + "Comment")).Items.Clear();
                 LoadComments();
                 SelectCommentsSelections(sSelections);
 

@@ -308,10 +308,10 @@ namespace selroZo
                 // no longer in the list.
                 string[] strs=new string[28];
                 GetCommentsSelections(strs);
-                // Only the comment text is cleared, not the lists' items. So LoadComments appends
-                // the whole list again, with another blank entry, and each edit makes the entries
-                // grow.
+                // ClearComments clears only the text, so the items are cleared here before
+                // LoadComments fills the lists again.
                 ClearComments();
+                for (int i = 1; i <= 28; i++) ((ComboBox)FindName("CB" + i + "Comment")).Items.Clear();
                 LoadComments();
                 SelectCommentsSelections(strs);
 
@@ -717,7 +717,7 @@ namespace selroZo
 
         /// <summary>
         /// Works like EditComments_Click, but for tasks. The typed task texts are kept across the
-        /// reload, and the task lists keep growing by one full copy on each confirmed edit.
+        /// reload.
         /// </summary>
         private void EditTask_Click(object sender, RoutedEventArgs e)
         {
@@ -744,6 +744,7 @@ namespace selroZo
                 string[] strs = new string[28];
                 GetTaskSelections(strs);
                 ClearTask();
+                for (int i = 1; i <= 28; i++) ((ComboBox)FindName("CBTask" + i)).Items.Clear();
                 LoadTask();
                 SelectTaskSelections(strs);
 
