@@ -234,29 +234,29 @@ namespace selroZo
         {
             string records;
 
-            EditTextBlock lstg = new EditTextBlock();
+            EditTextBlock EditWindow = new EditTextBlock();
 
-            lstg.textBox.Text = "";
+            EditWindow.textBox.Text = "";
 
             if (File.Exists(Utility.GetHHFoodPath()))
             {
                 System.IO.StreamReader sr = new System.IO.StreamReader(Utility.GetHHFoodPath());
 
                 records = sr.ReadToEnd();
-                lstg.textBox.Text = records;
+                EditWindow.textBox.Text = records;
                 sr.Close();
             }
 
 
-            lstg.ShowDialog();
+            EditWindow.ShowDialog();
 
-            if (lstg.DialogResult == true)
+            if (EditWindow.DialogResult == true)
             {
                 // On OK, the text is written back exactly as edited, with no trimming. Blank lines
                 // are kept in the file but are ignored by LoadFood.
                 using (System.IO.StreamWriter sw = new System.IO.StreamWriter(Utility.GetHHFoodPath()))
                 {
-                    sw.Write(lstg.textBox.Text);
+                    sw.Write(EditWindow.textBox.Text);
                     sw.Close();
                 }
 
@@ -963,27 +963,27 @@ namespace selroZo
         {
             string records;
 
-            EditTextBlock lstg = new EditTextBlock();
+            EditTextBlock EditWindow = new EditTextBlock();
 
-            lstg.textBox.Text = "";
+            EditWindow.textBox.Text = "";
 
             if (File.Exists(Utility.GetCookCommentsPath()))
             {
                 System.IO.StreamReader sr = new System.IO.StreamReader(Utility.GetCookCommentsPath());
 
                 records = sr.ReadToEnd();
-                lstg.textBox.Text = records;
+                EditWindow.textBox.Text = records;
                 sr.Close();
             }
 
 
-            lstg.ShowDialog();
+            EditWindow.ShowDialog();
 
-            if (lstg.DialogResult == true)
+            if (EditWindow.DialogResult == true)
             {
                 using (System.IO.StreamWriter sw = new System.IO.StreamWriter(Utility.GetCookCommentsPath()))
                 {
-                    sw.Write(lstg.textBox.Text);
+                    sw.Write(EditWindow.textBox.Text);
                     sw.Close();
                 }
 

@@ -876,46 +876,46 @@ namespace selroZo
             string[] sSelections = new string[28];
             // The array must hold exactly 28 entries, because each Select…Selections method
             // indexes 0 to 27 and maps index i to the controls numbered i + 1.
-            TaskRecord[] ScheduleDaily = new TaskRecord[28];
+            TaskRecord[] tasks = new TaskRecord[28];
             bool[] bInitial;
 
-            for (int i = 0; i < ScheduleDaily.Length; i++)
+            for (int i = 0; i < tasks.Length; i++)
             {
-                ScheduleDaily[i] = new TaskRecord();
+                tasks[i] = new TaskRecord();
             }
 
             // Each record is created before this call so that ReadDailyStatus fills existing
             // objects rather than null slots.
-            Utility.ReadDailyStatus(ScheduleDaily);
+            Utility.ReadDailyStatus(tasks);
 
             //task
-            for (int i = 0; i < ScheduleDaily.Length; i++)
+            for (int i = 0; i < tasks.Length; i++)
             {
-                sSelections[i] = ScheduleDaily[i].Task;
+                sSelections[i] = tasks[i].Task;
             }
             SelectTaskSelections(sSelections);
 
             //Date
-            for (int i = 0; i < ScheduleDaily.Length; i++)
+            for (int i = 0; i < tasks.Length; i++)
             {
-                sSelections[i] = ScheduleDaily[i].Date;
+                sSelections[i] = tasks[i].Date;
             }
             SelectCompletedSelections(sSelections);
 
             //comment
-            for (int i = 0; i < ScheduleDaily.Length; i++)
+            for (int i = 0; i < tasks.Length; i++)
             {
-                sSelections[i] = ScheduleDaily[i].Comment;
+                sSelections[i] = tasks[i].Comment;
             }
             SelectCommentsSelections(sSelections);
 
             //Initial
-            for (int i = 0; i < ScheduleDaily.Length; i++)
+            for (int i = 0; i < tasks.Length; i++)
             {
                 // Each row shows its stored initials, also while a user is signed in, since a save
                 // stamps and logs every row with a task and initials and writes back what the
                 // screen shows. A signed-in user signs a row by choosing their name.
-                sSelections[i] = ScheduleDaily[i].Initial;
+                sSelections[i] = tasks[i].Initial;
             }
 
             SelectInitialsSelections(sSelections);
@@ -1225,11 +1225,11 @@ namespace selroZo
             string[] sCompleted = new string[28];
             string[] sComments = new string[28];
             string[] sInitials = new string[28];
-            TaskRecord[] a_tr = new TaskRecord[28];
+            TaskRecord[] tasks = new TaskRecord[28];
 
-            for (int i = 0; i < a_tr.Length; i++)
+            for (int i = 0; i < tasks.Length; i++)
             {
-                a_tr[i] = new TaskRecord();
+                tasks[i] = new TaskRecord();
             }
 
             // The time is fetched once before the loop so every row signed in the same save gets
@@ -1238,40 +1238,40 @@ namespace selroZo
             MainWindow.sNow = Utility.GetNetTime();
             // The stored status is read first so each record starts from what is on disk. Every
             // field is then overwritten from the screen, so the screen is what ends up written.
-            Utility.ReadDailyStatus(a_tr);
+            Utility.ReadDailyStatus(tasks);
 
             GetTaskSelections(sTasks);
             GetCompletedSelections(sCompleted);
             GetCommentsSelections(sComments);
             GetInitialsSelections(sInitials);
 
-            for (int i = 0; i < a_tr.Length; i++)
+            for (int i = 0; i < tasks.Length; i++)
             {
                 if (sTasks[i] == "")
                 {
-                    a_tr[i].Task = "";
-                    a_tr[i].Date = "";
-                    a_tr[i].Comment = "";
-                    a_tr[i].Initial = "";
+                    tasks[i].Task = "";
+                    tasks[i].Date = "";
+                    tasks[i].Comment = "";
+                    tasks[i].Initial = "";
                 }
                 else
                 {
-                    a_tr[i].Task = sTasks[i];
-                    a_tr[i].Date = sCompleted[i];
-                    a_tr[i].Comment = sComments[i];
-                    a_tr[i].Initial = sInitials[i];
+                    tasks[i].Task = sTasks[i];
+                    tasks[i].Date = sCompleted[i];
+                    tasks[i].Comment = sComments[i];
+                    tasks[i].Initial = sInitials[i];
                 }
 
                 // The Date test is what keeps a row from being logged twice. Because LoadScreen
                 // refills the completion boxes from the status, a stamped row arrives here with a
                 // non-empty date and is skipped.
-                if (a_tr[i].Task != "" && a_tr[i].Initial != "" && a_tr[i].Date == "")
+                if (tasks[i].Task != "" && tasks[i].Initial != "" && tasks[i].Date == "")
                 {
-                    a_tr[i].Date = MainWindow.sNow;
+                    tasks[i].Date = MainWindow.sNow;
                     // The log entry is written as each row is stamped, before the status is saved.
                     // If saving the status later fails, the log already holds entries whose rows
                     // still look unsigned, and the next save would log them again.
-                    Utility.WriteDailyLog(a_tr[i]);
+                    Utility.WriteDailyLog(tasks[i]);
                 }
 
 
@@ -1279,7 +1279,7 @@ namespace selroZo
 
             // The status is written only after every row has been processed, so LoadScreen called
             // afterwards sees the new stamps and locks those rows.
-            Utility.WriteDailyStatus(a_tr);
+            Utility.WriteDailyStatus(tasks);
         }
 
     }

@@ -865,32 +865,32 @@ namespace selroZo
             // There are 28 records, one for each grid row from 1 to 28. Index i maps to the
             // controls numbered i+1, for example index 0 maps to CBTask1, Completed1, CB1Comment
             // and CB1Initials.
-            TaskRecord[] strTaskRecord = new TaskRecord[28];
+            TaskRecord[] tasks = new TaskRecord[28];
 
             // The records are created here before ReadWeeklyStatus fills them. The read only
             // assigns fields into existing objects.
-            for (int i = 0; i < strTaskRecord.Length; i++)
-                strTaskRecord[i] = new TaskRecord();
-            Utility.ReadWeeklyStatus(strTaskRecord);
+            for (int i = 0; i < tasks.Length; i++)
+                tasks[i] = new TaskRecord();
+            Utility.ReadWeeklyStatus(tasks);
 
-            for (int i = 0; i < strTaskRecord.Length; i++)
-                strs[i] = strTaskRecord[i].Task;
+            for (int i = 0; i < tasks.Length; i++)
+                strs[i] = tasks[i].Task;
             SelectTaskSelections(strs);
 
-            for (int i = 0; i < strTaskRecord.Length; i++)
-                strs[i] = strTaskRecord[i].Date;
+            for (int i = 0; i < tasks.Length; i++)
+                strs[i] = tasks[i].Date;
             SelectCompletedSelections(strs);
 
-            for (int i = 0; i < strTaskRecord.Length; i++)
-                strs[i] = strTaskRecord[i].Comment;
+            for (int i = 0; i < tasks.Length; i++)
+                strs[i] = tasks[i].Comment;
             SelectCommentsSelections(strs);
 
             // Each row shows its stored initials, also while a user is logged in, since a save
             // stamps and logs every row with a task and initials and writes back what the screen
             // shows. A logged-in user signs a row by choosing their name, the only one offered.
-            for (int i = 0; i < strTaskRecord.Length; i++)
+            for (int i = 0; i < tasks.Length; i++)
             {
-                strs[i] = strTaskRecord[i].Initial;
+                strs[i] = tasks[i].Initial;
             }
             SelectInitialsSelections(strs);
 
@@ -1028,9 +1028,9 @@ namespace selroZo
             string[] strC = new string[28];
             string[] strI = new string[28];
 
-            TaskRecord[] strTaskRecord = new TaskRecord[28];
-            for (int i = 0; i < strTaskRecord.Length; i++)
-                strTaskRecord[i] = new TaskRecord();
+            TaskRecord[] tasks = new TaskRecord[28];
+            for (int i = 0; i < tasks.Length; i++)
+                tasks[i] = new TaskRecord();
             // The time is fetched once before the loop, so every row finished in the same save
             // gets the identical stamp. The value also stays in MainWindow.sNow after this method
             // returns.
@@ -1038,41 +1038,41 @@ namespace selroZo
             // The records read here are overwritten in full by the loop below, field by field for
             // all 28 rows. So what gets written back is exactly what the screen shows, plus the
             // new stamps.
-            Utility.ReadWeeklyStatus(strTaskRecord);
+            Utility.ReadWeeklyStatus(tasks);
             GetTaskSelections(strT);
             GetCompletedSelections(strD);
             GetCommentsSelections(strC);
             GetInitialsSelections(strI);
 
-            for (int i = 0; i < strTaskRecord.Length; i++)
+            for (int i = 0; i < tasks.Length; i++)
             {
                 // A row with an empty task is saved as blank in all four fields. This holds even
                 // if a comment, initials or a time were entered, so clearing the task text erases
                 // the rest of that row on the next save.
                 if (strT[i] == "")
                 {
-                    strTaskRecord[i].Task = "";
-                    strTaskRecord[i].Date = "";
-                    strTaskRecord[i].Comment = "";
-                    strTaskRecord[i].Initial = "";
+                    tasks[i].Task = "";
+                    tasks[i].Date = "";
+                    tasks[i].Comment = "";
+                    tasks[i].Initial = "";
 
                 }
                 else
                 {
-                    strTaskRecord[i].Task = strT[i];
-                    strTaskRecord[i].Date = strD[i];
-                    strTaskRecord[i].Comment = strC[i];
-                    strTaskRecord[i].Initial = strI[i];
+                    tasks[i].Task = strT[i];
+                    tasks[i].Date = strD[i];
+                    tasks[i].Comment = strC[i];
+                    tasks[i].Initial = strI[i];
 
                 }
 
                 // The empty-Date test is what keeps logging to one time per row. A row that is
                 // only partly filled, with a task but no initials, is saved without a stamp and
                 // stays editable.
-                if (strTaskRecord[i].Task != "" && strTaskRecord[i].Initial != "" && strTaskRecord[i].Date == "")
+                if (tasks[i].Task != "" && tasks[i].Initial != "" && tasks[i].Date == "")
                 {
-                    strTaskRecord[i].Date = MainWindow.sNow;
-                    Utility.WriteWeeklyLog(strTaskRecord[i]);
+                    tasks[i].Date = MainWindow.sNow;
+                    Utility.WriteWeeklyLog(tasks[i]);
 
                 }
                 
@@ -1081,7 +1081,7 @@ namespace selroZo
             
             // The status file is rewritten after the loop for all 28 rows. Log entries for the new
             // stamps are therefore written before the status that records those stamps.
-            Utility.WriteWeeklyStatus(strTaskRecord);
+            Utility.WriteWeeklyStatus(tasks);
 
           
         }

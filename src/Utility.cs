@@ -1757,7 +1757,7 @@ namespace selroZo
             {
                 using (BinaryReader sr = new BinaryReader(File.Open(GetTimeClockPath(), FileMode.Open)))
                 {
-                    byte[] bytIgnore = new byte[12];
+                    byte[] bytPassword;
                     TC.version = sr.ReadSingle();
                     TC.count = sr.ReadByte();
                     TC.nextID = sr.ReadByte();
@@ -1788,7 +1788,7 @@ namespace selroZo
                         TC.Emp[i].ReveiwDate = sr.ReadBytes(12);
                         TC.Emp[i].PWChangeDate = sr.ReadBytes(12);
                         TC.Emp[i].BadLoginTime = sr.ReadBytes(12);
-                        bytIgnore=sr.ReadBytes(12);
+                        bytPassword = sr.ReadBytes(12);
                         TC.Emp[i].PWHistory1 = sr.ReadChars(12);
                         TC.Emp[i].PWHistory2 = sr.ReadChars(12);
                         TC.Emp[i].PWHistory3 = sr.ReadChars(12);
@@ -1818,7 +1818,7 @@ namespace selroZo
                         TC.Emp[i].un1=sr.ReadBytes(63);
                         TC.Emp[i].BadLoginAtmpts = sr.ReadByte();
                         MainWindow.UserNames[i] = new string(TC.Emp[i].UserName).Filter();
-                        MainWindow.Passwords[i] = DeScramble(bytIgnore);
+                        MainWindow.Passwords[i] = DeScramble(bytPassword);
                         MainWindow.Level[i] = TC.Emp[i].Level;
                         MainWindow.InOut[i] = TC.Emp[i].inout;
                         MainWindow.Status[i] = TC.Emp[i].Status[0];
