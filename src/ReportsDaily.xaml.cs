@@ -50,12 +50,12 @@ namespace selroZo
             for (int i = 0; i < tasks.Length; i++)
                 if (tasks[i] != null)
                 {
-                    reportview.Items.Add(new ListDailylyData(tasks[i].Task, tasks[i].Date, tasks[i].Comment, tasks[i].Initial));
+                    reportview.Items.Add(new ListDailyData(tasks[i].Task, tasks[i].Date, tasks[i].Comment, tasks[i].Initial));
                     // The "YES" test always holds, so at most three log rows are listed, then the
                     // demo notice row and the loop stops.
                     if("YES".Equals("YES") && reportview.Items.Count > 2)
                     {
-                        reportview.Items.Add(new ListDailylyData("Demo mode", "", "", ""));
+                        reportview.Items.Add(new ListDailyData("Demo mode", "", "", ""));
                         break;
                     }
                 }
@@ -66,13 +66,13 @@ namespace selroZo
         /// <summary>
         /// Property names match the GridView column bindings in the XAML.
         /// </summary>
-        public class ListDailylyData
+        public class ListDailyData
         {
-            public ListDailylyData()
+            public ListDailyData()
             {
             }
 
-            public ListDailylyData(string col1, string col2, string col3, string col4)
+            public ListDailyData(string col1, string col2, string col3, string col4)
             {
                 Description = col1;
                 Date = col2;
