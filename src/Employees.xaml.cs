@@ -65,7 +65,7 @@ namespace selroZo
             // closing the dialog any other way adds nothing.
             if (Rec.DialogResult == true)
             {
-                Utility.AddEmployee(Rec.tb_UserName.Text, Rec.tb_Password.Password.ToString(), Rec.CB_Level.SelectedIndex, Rec.CB_Status.SelectedIndex);
+                Utility.AddEmployee(Rec.tb_UserName.Text, Rec.tb_Password.Password, Rec.CB_Level.SelectedIndex, Rec.CB_Status.SelectedIndex);
                 // FillList appends, so the list is cleared first to avoid duplicate rows.
                 employeeview.Items.Clear();
                 FillList();

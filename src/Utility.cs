@@ -1842,7 +1842,7 @@ namespace selroZo
                             MainWindow.UserNames[ID] = Utility.GetElement(sText, "username");
                             MainWindow.Passwords[ID] = Utility.GetElement(sText, "password");
                             MainWindow.Level[ID] = Int32.Parse(Utility.GetElement(sText, "Level"));
-                            MainWindow.InOut[ID] = (Utility.GetElement(sText, "InOut") == "true") ? true : false;
+                            MainWindow.InOut[ID] = Utility.GetElement(sText, "InOut") == "true";
                             MainWindow.Status[ID] = Int32.Parse(Utility.GetElement(sText, "Status"));
                             MainWindow.ID[ID] = ID; ID++;
                         }
