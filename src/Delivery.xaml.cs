@@ -3,9 +3,6 @@ using System.Windows.Controls;
 
 using System.IO;
 
-using System.Security.Cryptography;
-using Microsoft.Win32;
-
 namespace selroZo
 {
     /// <summary>

@@ -1,10 +1,6 @@
 using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
 using System;
 using System.Windows;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
-using System.Xml.Serialization;
 
 namespace selroZo
 {

@@ -3,7 +3,6 @@ namespace selroZo
     using System.Windows;
     using System.Windows.Controls;
     using System.IO;
-    using System.Xml.Serialization;
 
     /// <summary>
     /// Interaction logic for ScheduleDaily.xaml

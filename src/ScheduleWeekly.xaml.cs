@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.IO;
-using Microsoft.Win32;
 
 namespace selroZo
 {
