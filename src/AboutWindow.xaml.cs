@@ -49,10 +49,6 @@ namespace selroZo
             this.Owner = parent;
         }
 
-        private void hyperlink_RequestNavigate()
-        {
-        }
-
         /// <summary>
         /// Opens the link in the default browser and marks the event handled, since a Hyperlink
         /// outside a navigation host does not navigate by itself.

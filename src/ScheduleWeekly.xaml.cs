@@ -10,7 +10,7 @@ namespace selroZo
     public partial class ScheduleWeekly : Window
     {
  
-        #region Daily Task
+        #region Weekly Task
 
         /// <summary>
         /// The order of calls matters here. Weekly status setup runs before any control exists. The
