@@ -20,9 +20,9 @@ namespace selroZo
         /// </summary>
         private void Initlist()
         {
-            for (int Count = 0; Count < 6; Count++)
+            for (int Count = 0; Count < MainWindow.StatusNames.Length; Count++)
                 CB_Status.Items.Add(MainWindow.StatusNames[Count]);
-            for (int Count2 = 0; Count2 < 8; Count2++)
+            for (int Count2 = 0; Count2 < MainWindow.LevelNames.Length; Count2++)
                 CB_Level.Items.Add(MainWindow.LevelNames[Count2]);
         }
 

@@ -113,12 +113,12 @@ namespace selroZo
                 // Status is range-checked before it indexes StatusNames; entries with an empty
                 // name or a status outside 0 to 5, such as 6, are not shown. A level outside 0 to
                 // 7, such as -1 when none was chosen, shows blank.
-                if (MainWindow.UserNames[Count] != "" && MainWindow.Status[Count] >= 0 && MainWindow.Status[Count] < 6)
+                if (MainWindow.UserNames[Count] != "" && MainWindow.Status[Count] >= 0 && MainWindow.Status[Count] < MainWindow.StatusNames.Length)
                 {
                     Rows.Add(Count);
                     employeeview.Items.Add(new ListViewData(
                         MainWindow.UserNames[Count],
-                        MainWindow.Level[Count] >= 0 && MainWindow.Level[Count] < 8 ? MainWindow.LevelNames[MainWindow.Level[Count]] : "",
+                        MainWindow.Level[Count] >= 0 && MainWindow.Level[Count] < MainWindow.LevelNames.Length ? MainWindow.LevelNames[MainWindow.Level[Count]] : "",
                         MainWindow.InOut[Count] ? "In" : "Out",
                         MainWindow.StatusNames[MainWindow.Status[Count]],
                         MainWindow.ID[Count].ToString()));
